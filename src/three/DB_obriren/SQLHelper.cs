@@ -19,7 +19,7 @@ namespace SQLHelper
                 {
                     myConnection.Open();
                 }
-                catch (Exception) { }
+                catch (Exception e) { Console.Error.WriteLine(e.Message); }
                 finally { }
 			}
 		}
@@ -52,8 +52,9 @@ namespace SQLHelper
             {
                 dataReader = command.ExecuteReader(CommandBehavior.CloseConnection);
             }
-            catch (Exception)
+            catch (Exception e)
             {
+                Console.Error.WriteLine(e.Message);
                 dataReader = null;
             }
             finally { }
