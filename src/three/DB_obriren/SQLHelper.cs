@@ -20,7 +20,6 @@ namespace SQLHelper
                     myConnection.Open();
                 }
                 catch (Exception e) { Console.Error.WriteLine(e.Message); }
-                finally { }
 			}
 		}
 
@@ -57,7 +56,6 @@ namespace SQLHelper
                 Console.Error.WriteLine(e.Message);
                 dataReader = null;
             }
-            finally { }
 		}
 	}
 }
